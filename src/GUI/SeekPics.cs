@@ -65,7 +65,7 @@ namespace PhoenixPics.GUI
 			}
 			catch (Exception ErrProcess)
 			{
-				Log.Instance.Write(ErrProcess, this, LogType.Error);
+				Log.Instance.Write(ErrProcess, this, LogType.ERROR);
 			}
 			finally
 			{
@@ -101,7 +101,7 @@ namespace PhoenixPics.GUI
 			}
 			catch (Exception ErrRefreshGui)
 			{
-				Log.Instance.Write(ErrRefreshGui, this, LogType.Error);
+				Log.Instance.Write(ErrRefreshGui, this, LogType.ERROR);
 				MessageBox.Show("Impossible d'afficher les photos du patient!", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
