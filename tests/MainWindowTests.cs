@@ -45,6 +45,8 @@ namespace PhoenixPics.Tests
 					vMain.Show();
 					Click(vMain, "MenuClick_VisibleMenu");
 					Assert.Equal(vVisible, Field<ToolStrip>(vMain, "ts_Menu").Visible);
+					// The content moves up under a hidden toolbar, and down again for a shown one.
+					Assert.Equal(vVisible, Field<ToolStripContainer>(vMain, "tsc_Container").ContentPanel.Top > 0);
 				}
 				Restart();
 				using (fr_Main vMain = new fr_Main())

@@ -406,6 +406,7 @@ namespace PhoenixPics.GUI
             ts_Menu.AutoSize = false;
             ts_Menu.ImageScalingSize = Options.Instance.MenuImageScalingSize;
             ts_Menu.AutoSize = true;
+            tsc_Container.PerformLayout();
         } 
 
         #endregion //Methodes

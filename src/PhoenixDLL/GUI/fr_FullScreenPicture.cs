@@ -34,12 +34,13 @@ namespace PhoenixDLL.GUI
 			// fr_FullScreenPicture
 			// 
 			this.BackColor = System.Drawing.Color.Black;
+			this.Bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
 			this.Controls.Add(this.pb_Picture);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.KeyPreview = true;
 			this.Name = "fr_FullScreenPicture";
 			this.ShowInTaskbar = false;
-			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Event_KeyDown);
 			((System.ComponentModel.ISupportInitialize)(this.pb_Picture)).EndInit();
 		}
