@@ -406,7 +406,9 @@ namespace PhoenixPics.GUI
             ts_Menu.AutoSize = false;
             ts_Menu.ImageScalingSize = Options.Instance.MenuImageScalingSize;
             ts_Menu.AutoSize = true;
-            tsc_Container.PerformLayout();
+            // Shows the toolbar area again, laid out for the toolbar as it now is
+            tsc_Container.TopToolStripPanel.Visible = false;
+            tsc_Container.TopToolStripPanel.Visible = true;
         } 
 
         #endregion //Methodes
