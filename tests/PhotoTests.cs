@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PhoenixDLL.Class;
+using PhoenixDLL.Class.Managers;
 using PhoenixDLL.GUI;
 using PhoenixPics.GUI;
 using Utils.ImageProcessing;
@@ -73,6 +74,10 @@ namespace PhoenixPics.Tests
 			Assert.Empty(Ids());
 			SelectPatient("Dupont Marie");
 			Assert.Equal(new[] { "1", "2" }, Ids());
+
+			// A second run for another patient replaces the thumbnails still listed.
+			new SeekPics { Patient = new PatientManager(1, "Martin", "Pierre"), Frame = vMain }.Process();
+			Assert.Empty(Ids());
 		}
 
 		[Fact]
@@ -116,6 +121,14 @@ namespace PhoenixPics.Tests
 			vRemarks.Text = "Dit \"id_photo\", l'air";
 			Click(vMain, "Click_Modify");
 			Assert.True(vRemarks.ReadOnly);
+			Assert.Equal("Dit \"id_photo\", l'air", Scalar(vDb, "SELECT Remarques FROM photo"));
+
+			// Without a selected thumbnail, "Modifier" stores nothing.
+			vMain.lv_Thumb.Items[0].Selected = true;
+			Click(vMain, "Click_Modify");
+			vMain.lv_Thumb.SelectedItems.Clear();
+			vRemarks.Text = "Autre";
+			Click(vMain, "Click_Modify");
 			Assert.Equal("Dit \"id_photo\", l'air", Scalar(vDb, "SELECT Remarques FROM photo"));
 		}
 

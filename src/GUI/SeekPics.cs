@@ -88,13 +88,14 @@ namespace PhoenixPics.GUI
 				vFrame.tspb_ProgressBar.Step = 1;
 
 				vFrame.lv_Thumb.LargeImageList = vImageList;
+				vFrame.lv_Thumb.Items.Clear();
 				vFrame.tspb_ProgressBar.PerformStep();
 
 				for (int Compt = 0; Compt < vCount; Compt++)
 				{
 					vFrame.lv_Thumb.Items.Add(((int)vDSPics.Tables[0].Rows[Compt]["id_photo"]).ToString());
-					// Images were added in the same row order, so the row index is also the image
-					// index.
+					// The list was cleared and images were added in the same row order, so the row
+					// index is also the item and image index.
 					vFrame.lv_Thumb.Items[Compt].ImageIndex = Compt;
 					vFrame.tspb_ProgressBar.PerformStep();
 				}

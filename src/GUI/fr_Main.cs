@@ -148,7 +148,9 @@ namespace PhoenixPics.GUI
 
                         //Thumb Size image
                         tspb_ProgressBar.PerformStep();
-                        img = ImageResizer.Resize((Bitmap)img, 10);
+                        Image fullImg = img;
+                        img = ImageResizer.Resize((Bitmap)fullImg, 10);
+                        fullImg.Dispose();
                         ms = new MemoryStream();
                         img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
                         SqlManager.Parameters.Add("[_Thumb]", OleDbType.Binary).Value = ms.ToArray();
@@ -234,7 +236,9 @@ namespace PhoenixPics.GUI
                 byte[] l_Image = (byte[])datas.Tables[0].Rows[0]["BinPic"];
                 MemoryStream ms = new MemoryStream(l_Image);
 
+                Image oldImg = this.pb_Picture.Image;
                 this.pb_Picture.Image = new Bitmap(ms);
+                if (oldImg != null) oldImg.Dispose();
 
                 this.tb_Remarks.Text = (string)datas.Tables[0].Rows[0]["Remarques"];
                 this.btn_Del.Enabled = true;
@@ -276,7 +280,7 @@ namespace PhoenixPics.GUI
             }
             else
             {
-                if(lv_Thumb.SelectedItems[0]!=null)
+                if(lv_Thumb.SelectedItems.Count > 0)
                 {
                     SqlManager.ExecuteNonQuery("UPDATE Photo SET Remarques = \"" + this.tb_Remarks.Text.Replace("\"", "\"\"") + "\" WHERE id_Photo = " + lv_Thumb.SelectedItems[0].Text);
                     this.tb_Remarks.ReadOnly = true;
@@ -384,7 +388,9 @@ namespace PhoenixPics.GUI
                 byte[] l_Image = (byte[])datas.Tables[0].Rows[0]["BinPic"];
                 MemoryStream ms = new MemoryStream(l_Image);
 
+                Image oldImg = this.pb_Picture.Image;
                 this.pb_Picture.Image = new Bitmap(ms);
+                if (oldImg != null) oldImg.Dispose();
 
                 this.tb_Remarks.Text = (string)datas.Tables[0].Rows[0]["Remarques"];
                 this.btn_Del.Enabled = true;
